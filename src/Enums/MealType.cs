@@ -1,0 +1,10 @@
+namespace GymApp.Domain.Enums
+{
+    public enum MealType
+    {
+        Breakfast,
+        Lunch,
+        Snack,
+        Dinner
+    }
+}

@@ -1,0 +1,12 @@
+namespace GymApp.Domain.Enums
+{
+    public enum MembershipStatus
+    {
+        Active,
+        Paused,
+        Cancelled,
+        Expired,
+        PendingApproval,
+        Rejected
+    }
+}

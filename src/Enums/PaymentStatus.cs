@@ -1,0 +1,8 @@
+namespace GymApp.Domain.Enums
+{
+    public enum PaymentStatus
+    {
+        Completed,
+        Refunded
+    }
+}

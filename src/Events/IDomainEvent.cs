@@ -1,0 +1,6 @@
+namespace GymApp.Domain.Events
+{
+    public interface IDomainEvent
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace GymApp.Domain.Events
+{
+    public record MembershipPausedEvent(Guid MembershipId, Guid MemberId, DateTime PauseDate, int RemainingDays) : IDomainEvent;
+}

@@ -1,0 +1,4 @@
+namespace GymApp.Shared.Models
+{
+    public record Error(string Code, string Message);
+}

@@ -1,0 +1,6 @@
+namespace GymApp.Domain.Entities
+{
+    public class User : BaseEntity
+    {
+    }
+}
