@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using GymApp.Domain.Entities;
 using GymApp.Domain.Events;
 using Xunit;

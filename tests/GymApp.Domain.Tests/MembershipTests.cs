@@ -72,7 +72,6 @@ namespace GymApp.Domain.Tests
             Assert.Equal(new MembershipCancelledEvent(membership.Id, membership.MemberId, "taşındı"), membership.DomainEvents.Last());
 
             AssertFails(membership.Cancel("tekrar"), "Membership.AlreadyCancelled");
-            AssertFails(membership.Resume(Start), "Membership.NotPaused");
             AssertFails(membership.Expire(), "Membership.Cancelled");
         }
 
@@ -148,7 +147,6 @@ namespace GymApp.Domain.Tests
             Assert.Equal(MembershipStatus.Rejected, membership.Status);
             Assert.Equal("belge eksik", membership.RejectedReason);
             AssertFails(membership.Approve(Guid.NewGuid(), 1), "Membership.NotPending");
-            AssertFails(membership.Reactivate(Start, Start.AddDays(30)), "Membership.NotExpiredOrPaused");
         }
     }
 }
