@@ -96,9 +96,20 @@ namespace GymApp.Domain.Entities
             if (totalSessions < usedSessions)
                 return Result.Failure(new Error("Allocation.SessionsBelowUsed", $"Toplam seans kullanılan seans sayısından ({usedSessions}) az olamaz."));
 
+            var wasCompleted = RemainingSessions == 0;
             TotalSessions = totalSessions;
-            // This can reach zero without deactivating the package or raising the completed event.
             RemainingSessions = totalSessions - usedSessions;
+            // Reaching zero completes the package as UseSession does; a completed package that
+            // gets more sessions is usable again.
+            if (RemainingSessions == 0 && IsActive)
+            {
+                IsActive = false;
+                AddDomainEvent(new Events.PtPackageCompletedEvent(Id, MemberId, TrainerId, TotalSessions));
+            }
+            else if (RemainingSessions > 0 && wasCompleted)
+            {
+                IsActive = true;
+            }
             StartDate = startDate;
             EndDate = endDate;
             Notes = notes;

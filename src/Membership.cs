@@ -172,6 +172,9 @@ namespace GymApp.Domain.Entities
             if (Status == MembershipStatus.Cancelled)
                 return Result.Failure(new Error("Membership.Cancelled", "İptal edilmiş üyelik Expired yapılamaz."));
 
+            if (Status == MembershipStatus.PendingApproval || Status == MembershipStatus.Rejected)
+                return Result.Failure(new Error("Membership.NotApproved", "Onay bekleyen veya reddedilmiş bir üyelik Expired yapılamaz."));
+
             Status = MembershipStatus.Expired;
             IsActive = false;
             UpdatedAt = DateTime.UtcNow;
@@ -194,6 +197,9 @@ namespace GymApp.Domain.Entities
                     "Membership.Expired",
                     "Süresi dolmuş bir üyelik doğrudan aktifleştirilemez; yeni bir bitiş tarihiyle yenilenmesi gerekir (yenileme/quick-renew kullanın)."));
 
+            if (Status == MembershipStatus.PendingApproval || Status == MembershipStatus.Rejected)
+                return Result.Failure(new Error("Membership.NotApproved", "Onay bekleyen veya reddedilmiş bir üyelik aktifleştirilemez; önce onaylanmalıdır."));
+
             Status = MembershipStatus.Active;
             IsActive = true;
             IsPaused = false;
@@ -209,7 +215,7 @@ namespace GymApp.Domain.Entities
 
         /// <summary>
         /// Zero or negative days are rejected. The extension is added to the current EndDate even
-        /// when that is in the past.
+        /// when that is in the past, and to the stored remaining days of a paused membership.
         /// </summary>
         public Result ExtendEndDate(int days)
         {
@@ -220,6 +226,8 @@ namespace GymApp.Domain.Entities
                 return Result.Failure(new Error("Membership.InvalidDays", "Uzatma süresi pozitif olmalıdır."));
 
             EndDate = EndDate.AddDays(days);
+            if (Status == MembershipStatus.Paused)
+                RemainingDaysAtPause += days;
             UpdatedAt = DateTime.UtcNow;
 
             return Result.Success();

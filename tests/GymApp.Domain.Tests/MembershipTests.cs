@@ -47,6 +47,17 @@ namespace GymApp.Domain.Tests
         }
 
         [Fact]
+        public void ExtendEndDate_WhilePaused_IsKeptOnResume()
+        {
+            var membership = Active();
+            membership.Pause(Start.AddDays(20));
+
+            Assert.True(membership.ExtendEndDate(5).IsSuccess);
+            membership.Resume(Start.AddDays(50));
+            Assert.Equal(Start.AddDays(65), membership.EndDate);
+        }
+
+        [Fact]
         public void PauseAndResume_RefuseWrongStates()
         {
             var membership = Active();
@@ -123,6 +134,7 @@ namespace GymApp.Domain.Tests
         {
             var membership = Pending();
             Assert.False(membership.IsActive);
+            AssertFails(membership.Activate(), "Membership.NotApproved");
             Assert.True(membership.SetPaymentToken("tok_1").IsSuccess);
             Assert.Equal("tok_1", membership.PaymentToken);
 
@@ -147,6 +159,7 @@ namespace GymApp.Domain.Tests
             Assert.Equal(MembershipStatus.Rejected, membership.Status);
             Assert.Equal("belge eksik", membership.RejectedReason);
             AssertFails(membership.Approve(Guid.NewGuid(), 1), "Membership.NotPending");
+            AssertFails(membership.Activate(), "Membership.NotApproved");
         }
     }
 }
